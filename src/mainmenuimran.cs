@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -24,5 +25,12 @@ public class mainmenuimran : MonoBehaviour
         // Started by name, so renaming the coroutine fails only at runtime.
         StartCoroutine("loadLevel");
 
+    }
+
+    IEnumerator loadLevel()
+    {
+        yield return null;
+        // The level scene, as Game_Manager.LoadLevel1 loads it.
+        Application.LoadLevel(2);
     }
 }
