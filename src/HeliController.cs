@@ -386,6 +386,9 @@ public class HeliController : MonoBehaviour {
 			}
 
 		speedo ();
+		if (is_box_Trig) {
+			boundry_timer ();
+		}
 
 		// Holding the button drives speedBoost to 0 and bleeds speed toward 0. On release,
 		// speedBoost eases back to 1.0 while x1Btn shows, or 1.35 otherwise.

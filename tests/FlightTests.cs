@@ -161,6 +161,24 @@ public class FlightTests : Play
     }
 
     [Fact]
+    public void Staying_out_of_route_counts_down_to_failure()
+    {
+        Start(1, "enter box_Trig", "wait 3");
+        Assert.True(Heli.alert_for_route.activeSelf);
+        Assert.Equal("06", Heli.counter_text.text);
+        Do("wait 7");
+        Assert.True(Game.failedDialogue.activeSelf);
+    }
+
+    [Fact]
+    public void Coming_back_into_route_stops_the_countdown()
+    {
+        Start(1, "enter box_Trig", "wait 3", "exit box_Trig", "wait 10");
+        Assert.False(Heli.alert_for_route.activeSelf);
+        Assert.False(Game.failedDialogue.activeSelf);
+    }
+
+    [Fact]
     public void At_a_standstill_over_water_the_aircraft_sinks()
     {
         Start(1, "wait 1", "enter water", "wait 1");
