@@ -67,7 +67,6 @@ public static class Scenes
         gm.current_Level = level;
         gm.isDemo_level = level == 1;
         gm.isSegull_level = level == SeagullLevel;
-        gm.isPlaying = true;
         gm.gamePlay = hud;
         hud.AddComponent<Animation>();
         gm.throtle_Slider = throttle.gameObject;

@@ -276,7 +276,7 @@ public class Game_Manager : MonoBehaviour
     /// Charges the one-time entry fee for levels 2 to 7, then starts play. level_played must equal
     /// the level number minus 2 for a charge to happen. For example, level 4 costs 20000 only while
     /// level_played is 2, and after that it is free. Without enough cash the alert opens and play
-    /// does not start.
+    /// does not start. Any other level, such as level 1, starts play with no fee.
     /// </summary>
     private void show_health()
     {
@@ -426,6 +426,10 @@ public class Game_Manager : MonoBehaviour
                     isPlaying = true;
                 }
                 break;
+            default:
+                level_type();
+                isPlaying = true;
+                break;
         }
         // The balance is written back on every path, including a level with no fee and the
         // not-enough-cash path where nothing changed.
@@ -511,9 +515,8 @@ public class Game_Manager : MonoBehaviour
     {
         
         print("current state is not focus" + CurrentGameState);
-        // With these or-conditions, the test is true in every state, so any application pause sets
-        // timeScale to 0.
-        if (CurrentGameState == GameState.GamePlay || CurrentGameState != GameState.GameFail || CurrentGameState != GameState.GameComplete || CurrentGameState != GameState.GamePause)
+        // Only play is frozen; the pause dialogue that OnApplicationFocus opens resumes it.
+        if (CurrentGameState == GameState.GamePlay)
         {
            
             print("current state is not focus" + CurrentGameState);

@@ -578,6 +578,7 @@ public class HeliController : MonoBehaviour {
 			if (boundry_val != 0) {
 				counter_val.enabled = false;
 			}
+			boundry_alarming = 0;
 
 		}
 
@@ -633,7 +634,8 @@ public class HeliController : MonoBehaviour {
 			landingGear.SetActive (false);
 		}
 		void exceedLimit(){
-		  boundry_alarming += Time.deltaTime;
+		  // Called every 0.1 s by calculateHeight, so each call adds that much time.
+		  boundry_alarming += 0.1f;
 		  if (boundry_alarming > 5)
 			{
 			    counter_val.text = "Mission Failed ";

@@ -9,7 +9,8 @@ public class Tutorial : MonoBehaviour {
 
 	public static Tutorial instance = null;
 	/// <summary>
-	/// Each flag makes its step run once, cleared on first call.
+	/// Each flag makes its step run once, cleared on first call; startbool is cleared once its step
+	/// is queued.
 	/// </summary>
 	public bool startbool = true,
 		speedbool = true,
@@ -40,6 +41,7 @@ public class Tutorial : MonoBehaviour {
 		if (startbool && Game_Manager.instance.throtle_Slider.GetComponent<Slider> ().value > 0.5f) 
 		{
 			Invoke ("Tilt_OR_JoyStick", 0.2f);
+			startbool = false;
 		}
 	}
 	public void Tilt_OR_JoyStick()

@@ -7,6 +7,7 @@ public class FlightTests : Play
     public void Throttle_and_joystick_fly_the_aircraft_between_the_ground_and_the_ceiling()
     {
         Start(1, "throttle 1", "wait 6");
+        Assert.Contains("sound: followRoute", Output);
         Assert.True(Heli.displayV > 100);
         Assert.NotEqual("000", Heli.speedText.GetComponent<UnityEngine.UI.Text>().text);
         Assert.True(Position.z > 20);
@@ -136,9 +137,28 @@ public class FlightTests : Play
     [Fact]
     public void Leaving_the_boundary_fails_the_mission()
     {
-        Start(1, "throttle 1", "click boostButton", "wait 60");
+        Start(1, "throttle 1", "click boostButton", "wait 26");
+        Assert.True(Heli.counter_val.enabled);
+        Assert.False(Game.failedDialogue.activeSelf);
+        Do("wait 5");
         Assert.True(Game.failedDialogue.activeSelf);
         Assert.Equal("Mission Failed ", Heli.counter_val.text);
+    }
+
+    [Fact]
+    public void Coming_back_inside_the_boundary_starts_the_next_warning_afresh()
+    {
+        Start(1, "wait 1");
+        Game.player.transform.position = new Vector3(0, 2, 400);
+        Do("wait 3");
+        Game.player.transform.position = new Vector3(0, 2, 0);
+        Do("wait 1");
+        Assert.False(Heli.counter_val.enabled);
+
+        Game.player.transform.position = new Vector3(0, 2, 400);
+        Do("wait 4");
+        Assert.True(Heli.counter_val.enabled);
+        Assert.False(Game.failedDialogue.activeSelf);
     }
 
     [Fact]
