@@ -5,7 +5,7 @@ public class HeliController : MonoBehaviour {
 
 	public GameObject aircraft_obj;						// Aircraft object 
 	public GameObject twinModelFor_anim;
-	private int isPlane_Exspeed=5;					// The multiplier to shift the speeds
+	private int speed_multiplier=5;					// The multiplier to shift the speeds
 	public Animation gearAnim;							// The anim component of the landinggear
 
 	public Animation gearAnim2;
@@ -194,7 +194,7 @@ public class HeliController : MonoBehaviour {
 	
 	// Forward travel is multiplied by 5 only when isPlane_Max is set; otherwise by 1.
 	if (!isPlane_Max) {
-	  isPlane_Exspeed = 1;
+	  speed_multiplier = 1;
 	}
 	
 	counter_val.enabled = false;
@@ -297,7 +297,7 @@ public class HeliController : MonoBehaviour {
 					rig.GetComponent<Rigidbody> ().useGravity = true;
 				
 					isGravity = true;
-					transform.Translate (Vector3.forward * 1.5f * (float)isPlane_Exspeed * Time.deltaTime * 2.0f);
+					transform.Translate (Vector3.forward * 1.5f * speed_multiplier * Time.deltaTime * 2.0f);
 					rot.x = Mathf.LerpAngle(rot.x, 1.2f*(bend_yAxis+5),Time.deltaTime * 2);
 					switch_cam ();
 				}
@@ -309,7 +309,7 @@ public class HeliController : MonoBehaviour {
 				
 					rig.GetComponent<Rigidbody> ().useGravity = true;
 					isGravity = true;
-					transform.Translate (Vector3.forward * 2f * (float)isPlane_Exspeed * Time.deltaTime * 10.0f);
+					transform.Translate (Vector3.forward * 2f * speed_multiplier * Time.deltaTime * 10.0f);
 					rot.x = Mathf.LerpAngle (rot.x, 1.2f * (bend_yAxis + 5), Time.deltaTime * 2);
 			
 		}
@@ -324,14 +324,14 @@ public class HeliController : MonoBehaviour {
 				rot.x = Mathf.LerpAngle(rot.x, joyPos.y *bend_yAxis, Time.deltaTime * 1);
 				// Forward rate is speed × multiplier × 10 units/s, e.g. speed 1 with multiplier 5
 				// gives 50 units/s.
-				transform.Translate(Vector3.forward *speed* (float)isPlane_Exspeed * Time.deltaTime*10);
+				transform.Translate(Vector3.forward *speed* speed_multiplier * Time.deltaTime*10);
 
 			if (air_particles.activeInHierarchy) {
 				air_particles.SetActive (false);
 			}
 		} else {
 				rot.x = Mathf.LerpAngle(rot.x, joyPos.y *(bend_yAxis+5), Time.deltaTime * 1);
-				transform.Translate(Vector3.forward *speed * (float)isPlane_Exspeed * Time.deltaTime*10);
+				transform.Translate(Vector3.forward *speed * speed_multiplier * Time.deltaTime*10);
 			// At the defaults of 10 and 15 the threshold is −5, so any height above −5 shows the
 			// air particles.
 			if (heightVal > particles_activation_height-air_activation && !air_particles.activeInHierarchy) {
@@ -868,7 +868,7 @@ public class HeliController : MonoBehaviour {
 		switch_cam ();
 		rig.GetComponent<Rigidbody>().useGravity = true;
 		isGravity = true;
-		transform.Translate (Vector3.forward * 1.5f* (float)isPlane_Exspeed * Time.deltaTime * 2.0f);
+		transform.Translate (Vector3.forward * 1.5f* speed_multiplier * Time.deltaTime * 2.0f);
 	}
 
 	void switch_cam(){
