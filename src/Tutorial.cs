@@ -29,8 +29,6 @@ public class Tutorial : MonoBehaviour {
 		tiltandjoysticbool = true;
 		landingGearBool = true;
 		ThrottleHand.SetActive (true);
-
-		float y = Input.acceleration.y;
 	}
 	
 	// Update is called once per frame
